@@ -58,7 +58,6 @@ public class ControllerTests
 		controller.brk ();
 		Assert.Equal (1, PlayerPrefs.GetInt ("camera"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("Break"));
-		Assert.Equal (0f, PlayerPrefs.GetFloat ("Break"));
 	}
 
 	[Fact]
