@@ -52,18 +52,16 @@ public static class Program
 			string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0)
 				continue;
-			MonoBehaviour target = buttons.FirstOrDefault (b => Method (b, words [0]) != null);
 			if (words [0] == "wait") {
-				for (float t = 0f; t < float.Parse (words [1], CultureInfo.InvariantCulture); t += Step)
+				float seconds = float.Parse (words [1], CultureInfo.InvariantCulture);
+				for (float t = 0f; t < seconds; t += Step)
 					Time.Frame (Step);
 			} else if (words [0] == "gameover") {
 				PlayerPrefs.SetString ("gameover", words [1]);
 				triger.flag = true;
 			} else if (words [0] == "set") {
 				PlayerPrefs.SetInt (words [1], int.Parse (words [2]));
-			} else if (target != null) {
-				Method (target, words [0]).Invoke (target, null);
-			} else {
+			} else if (!Press (buttons, words [0])) {
 				Console.WriteLine ("no such command: " + words [0]);
 				continue;
 			}
@@ -72,9 +70,17 @@ public static class Program
 		}
 	}
 
-	static MethodInfo Method (MonoBehaviour button, string name)
+	// Calls the button's public method of that name, as an OnClick or pointer event does.
+	static bool Press (MonoBehaviour[] buttons, string name)
 	{
-		return button.GetType ().GetMethod (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly, Type.EmptyTypes);
+		foreach (MonoBehaviour button in buttons) {
+			MethodInfo method = button.GetType ().GetMethod (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly, Type.EmptyTypes);
+			if (method != null) {
+				method.Invoke (button, null);
+				return true;
+			}
+		}
+		return false;
 	}
 
 	static string State (UITriger triger)
