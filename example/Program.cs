@@ -57,11 +57,10 @@ public static class Program
 				for (float t = 0f; t < seconds; t += Step)
 					Time.Frame (Step);
 			} else if (words [0] == "gameover") {
-				PlayerPrefs.SetString ("gameover", words [1]);
-				triger.flag = true;
+				Finish (triger, words [1]);
 			} else if (words [0] == "set") {
 				PlayerPrefs.SetInt (words [1], int.Parse (words [2]));
-			} else if (!Press (buttons, words [0])) {
+			} else if (!Press (words [0], buttons)) {
 				Console.WriteLine ("no such command: " + words [0]);
 				continue;
 			}
@@ -70,8 +69,15 @@ public static class Program
 		}
 	}
 
+	// What the race's finish and crash code does: "win" or "lose".
+	public static void Finish (UITriger triger, string result)
+	{
+		PlayerPrefs.SetString ("gameover", result);
+		triger.flag = true;
+	}
+
 	// Calls the button's public method of that name, as an OnClick or pointer event does.
-	static bool Press (MonoBehaviour[] buttons, string name)
+	public static bool Press (string name, params MonoBehaviour[] buttons)
 	{
 		foreach (MonoBehaviour button in buttons) {
 			MethodInfo method = button.GetType ().GetMethod (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly, Type.EmptyTypes);

@@ -39,13 +39,13 @@ public class ControllerTests
 	public void HeldButtonWritesItsKeyEveryFrameAndReleaseZeroesIt (string button, string key, float value)
 	{
 		UIController controller = Controller ();
-		typeof (UIController).GetMethod ("OnPointerDown_" + button).Invoke (controller, null);
+		Program.Press ("OnPointerDown_" + button, controller);
 		for (int frame = 0; frame < 2; frame++) {
 			PlayerPrefs.SetFloat (key, 0f);
 			Time.Frame (0.25f);
 			Assert.Equal (value, PlayerPrefs.GetFloat (key));
 		}
-		typeof (UIController).GetMethod ("OnPointerUp_" + button).Invoke (controller, null);
+		Program.Press ("OnPointerUp_" + button, controller);
 		Time.Frame (0.25f);
 		Assert.Equal (0f, PlayerPrefs.GetFloat (key));
 	}

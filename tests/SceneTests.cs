@@ -17,8 +17,7 @@ public class SceneTests
 
 	void Finish (string result)
 	{
-		PlayerPrefs.SetString ("gameover", result);
-		triger.flag = true;
+		Program.Finish (triger, result);
 		for (int frame = 0; frame < 3; frame++)
 			Time.Frame (0.25f);
 	}
