@@ -47,16 +47,16 @@ public class UITriger : MonoBehaviour {
 	}
 
 	private bool callGameOnce= true;
-	bool flag1  = true;
+	bool gameOverOnce  = true;
 	public void Update()
 	{
-		// flag1 makes GameOver run once, even though flag stays set on later frames.
-		if(flag && flag1)
+		// gameOverOnce makes GameOver run once, even though flag stays set on later frames.
+		if(flag && gameOverOnce)
 		{
 			GameOver();
 			
 			
-				flag1 = false;
+				gameOverOnce = false;
 				
 			
 			
