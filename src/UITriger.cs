@@ -161,7 +161,7 @@ public class UITriger : MonoBehaviour {
 		loading.gameObject.SetActive (true);
 		// The coroutine waits 2 s of scaled time, so timeScale must already be 1 or the load never
 		// happens.
-		StartCoroutine (waitt());
+		StartCoroutine (waitRestart());
 	}
 		public void RestartFree()
 	{
@@ -240,7 +240,7 @@ public class UITriger : MonoBehaviour {
 		
 	}
 
-	IEnumerator waitt()
+	IEnumerator waitRestart()
 	{
 		
 		yield return new WaitForSeconds (2f);
