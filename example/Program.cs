@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 public static class Program
 {
-	const float Step = 0.25f;
+	public const float Step = 0.25f;
 
 	/// <summary>
 	/// Loads the race level, builds its objects with the fields the Inspector sets and runs one

@@ -14,7 +14,7 @@ public class ControllerTests
 	static UIController Controller ()
 	{
 		UIController controller = new GameObject ("UI").AddComponent<UIController> ();
-		Time.Frame (0.25f);
+		Time.Frame (Program.Step);
 		return controller;
 	}
 
@@ -42,11 +42,11 @@ public class ControllerTests
 		Program.Press ("OnPointerDown_" + button, controller);
 		for (int frame = 0; frame < 2; frame++) {
 			PlayerPrefs.SetFloat (key, 0f);
-			Time.Frame (0.25f);
+			Time.Frame (Program.Step);
 			Assert.Equal (value, PlayerPrefs.GetFloat (key));
 		}
 		Program.Press ("OnPointerUp_" + button, controller);
-		Time.Frame (0.25f);
+		Time.Frame (Program.Step);
 		Assert.Equal (0f, PlayerPrefs.GetFloat (key));
 	}
 
@@ -73,9 +73,9 @@ public class ControllerTests
 	public void BackKeyIsPressedOnlyInTheFrameAfterEscape ()
 	{
 		Input.Press (KeyCode.Escape);
-		Time.Frame (0.25f);
+		Time.Frame (Program.Step);
 		Assert.True (new Utils ().isBackKeyPressed ());
-		Time.Frame (0.25f);
+		Time.Frame (Program.Step);
 		Assert.False (new Utils ().isBackKeyPressed ());
 	}
 }

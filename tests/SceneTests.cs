@@ -19,14 +19,14 @@ public class SceneTests
 	{
 		Program.Finish (triger, result);
 		for (int frame = 0; frame < 3; frame++)
-			Time.Frame (0.25f);
+			Time.Frame (Program.Step);
 	}
 
 	static void LoadsAfterTwoSeconds (string level)
 	{
 		Time.Frame (1.75f);
 		Assert.Equal ("race", Application.loadedLevelName);
-		Time.Frame (0.25f);
+		Time.Frame (Program.Step);
 		Assert.Equal (level, Application.loadedLevelName);
 	}
 
