@@ -24,7 +24,7 @@ public class SceneTests
 
 	static void LoadsAfterTwoSeconds (string level)
 	{
-		Time.Frame (1.75f);
+		Time.Frame (2f - Program.Step);
 		Assert.Equal ("race", Application.loadedLevelName);
 		Time.Frame (Program.Step);
 		Assert.Equal (level, Application.loadedLevelName);
